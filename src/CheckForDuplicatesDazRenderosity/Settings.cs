@@ -12,6 +12,7 @@ namespace CheckForDuplicatesDazRenderosity
         public static string SettingsFile = SettingsFolder + @"\" + "settings.ini";
 
         public static string CheckForUpdatesOnStartup;
+        public static string UpdateServer;
 
         public static void CheckProgramData()
         {
@@ -64,6 +65,11 @@ namespace CheckForDuplicatesDazRenderosity
                 if (split[0] == "CheckForUpdatesOnStartup")
                 {
                     CheckForUpdatesOnStartup = split[1];
+                }
+
+                if (split[0] == "UpdateServer")
+                {
+                    UpdateServer = split[1];
                 }
             }
         }

@@ -15,8 +15,8 @@ namespace CheckForDuplicatesDazRenderosity
     public partial class FormUpdates : Form
     {
         private static readonly string strAppPath = Application.StartupPath;
-        private static string updateServer = "https://updates.example";
-        private static string updateUri = updateServer + "/freeware/3d-related/chk-dup-daz-rr/updates/";
+        private static string updateServer => Settings.UpdateServer ?? "https://updates.example";
+        private static string updateUri => updateServer + "/freeware/3d-related/chk-dup-daz-rr/updates/";
         private static string updateInfoFile = "updates.html";
         private static string fileNameUpdateZip;
         private static long updateZipSize;
@@ -76,6 +76,7 @@ namespace CheckForDuplicatesDazRenderosity
                 while (client1.IsBusy)
                 {
                     Thread.Sleep(500);
+                    Application.DoEvents();
                 }
             }
             catch (Exception)
@@ -151,6 +152,7 @@ namespace CheckForDuplicatesDazRenderosity
             while (client1.IsBusy)
             {
                 Thread.Sleep(500);
+                Application.DoEvents();
             }
             client1.Dispose();
 
@@ -170,7 +172,7 @@ namespace CheckForDuplicatesDazRenderosity
                 if (Directory.Exists(strAppPath))
                 {
                     var ofd1 = new Process();
-                    ofd1.StartInfo.FileName = strAppPath;
+                    ofd1.StartInfo = DesktopStartInfo(strAppPath);
                     ofd1.Start();
                 }
             }
@@ -194,6 +196,7 @@ namespace CheckForDuplicatesDazRenderosity
             while (client1.IsBusy)
             {
                 Thread.Sleep(500);
+                Application.DoEvents();
             }
             client1.Dispose();
 
@@ -225,12 +228,24 @@ namespace CheckForDuplicatesDazRenderosity
         {
             try
             {
-                Process.Start(updateUri + updateInfoFile);
+                Process.Start(DesktopStartInfo(updateUri + updateInfoFile));
             }
             catch
             {
                 // no browser found
             }
+        }
+
+        /// <summary>
+        /// Hands a folder or an address to the desktop: Mono on Linux does not hand it on to xdg-open by itself
+        /// </summary>
+        private static ProcessStartInfo DesktopStartInfo(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                return new ProcessStartInfo("xdg-open", "\"" + target + "\"");
+            }
+            return new ProcessStartInfo(target);
         }
     }
 }

@@ -72,7 +72,6 @@ namespace CheckForDuplicatesDazRenderosity.Tests
         public void CheckByHand_NoInfoFile_SaysInfoFileIsMissing()
         {
             WriteSettings(false);
-            server.SetInfoFile(FormMain.ThisVersion, 191);
 
             ProgramRun.Result result = ProgramRun.Start(main =>
             {

@@ -14,6 +14,7 @@ namespace CheckForDuplicatesDazRenderosity.Tests
     /// <summary>
     /// Runs the main window as Program.Main does and answers what it opens: each message box is read and closed,
     /// each update dialog is counted and handed to onDialog (by default "Not this time" is clicked).
+    /// Mono's message box keeps its text in the field msgbox_text.
     /// onShown runs once the main window shows; the main window is closed after it.
     /// A window still open after 30 seconds is closed and reported as a message.
     /// </summary>

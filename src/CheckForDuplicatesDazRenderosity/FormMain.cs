@@ -22,7 +22,7 @@ namespace CheckForDuplicatesDazRenderosity
             Settings.LoadSettings();
             chkCheckForUpdatesOnStartup.Checked = Settings.CheckForUpdatesOnStartup == "True";
 
-            if (Settings.CheckForUpdatesOnStartup == "True")
+            if (chkCheckForUpdatesOnStartup.Checked)
             {
                 FormUpdates.CheckForUpdate("auto");
             }

@@ -13,6 +13,7 @@ namespace CheckForDuplicatesDazRenderosity.Tests
     {
         public const string UpdatesPath = "/freeware/3d-related/chk-dup-daz-rr/updates/";
         public const string ZipName = "CheckForDuplicatesDazRenderosity_v101.zip";
+        public const int ZipSize = 191;
 
         private readonly HttpListener listener = new HttpListener();
         public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
@@ -30,11 +31,11 @@ namespace CheckForDuplicatesDazRenderosity.Tests
         }
 
         /// <summary>
-        /// Serves updates.html with the info line for this version and zip size
+        /// Serves updates.html with the info line for this version
         /// </summary>
-        public void SetInfoFile(string version, long zipSize)
+        public void SetInfoFile(string version)
         {
-            Files[UpdatesPath + "updates.html"] = Encoding.ASCII.GetBytes("<html>\r\n<!-- current version: " + version + " " + ZipName + " " + zipSize + " CheckForDuplicatesDazRenderosity.exe 0 -->\r\n</html>\r\n");
+            Files[UpdatesPath + "updates.html"] = Encoding.ASCII.GetBytes("<html>\r\n<!-- current version: " + version + " " + ZipName + " " + ZipSize + " CheckForDuplicatesDazRenderosity.exe 0 -->\r\n</html>\r\n");
         }
 
         private void Answer(IAsyncResult asyncResult)

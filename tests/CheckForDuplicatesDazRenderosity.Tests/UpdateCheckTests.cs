@@ -35,7 +35,7 @@ namespace CheckForDuplicatesDazRenderosity.Tests
         [Fact]
         public void StartupCheck_NewerVersion_DownloadsInfoFileAndOpensUpdateDialog_UntilNotThisTime()
         {
-            server.SetInfoFile(newerVersion, 191);
+            server.SetInfoFile(newerVersion);
 
             ProgramRun.Result result = ProgramRun.Start();
 
@@ -47,7 +47,7 @@ namespace CheckForDuplicatesDazRenderosity.Tests
         [Fact]
         public void UpToDate_StartupCheckIsSilent_CheckByHandSaysLatestVersion()
         {
-            server.SetInfoFile(FormMain.ThisVersion, 191);
+            server.SetInfoFile(FormMain.ThisVersion);
 
             ProgramRun.Result startup = ProgramRun.Start();
             Assert.Empty(startup.Messages);
@@ -85,7 +85,7 @@ namespace CheckForDuplicatesDazRenderosity.Tests
         [Fact]
         public void ViewInBrowser_HandsUpdatePageAddressToDesktop()
         {
-            server.SetInfoFile(newerVersion, 191);
+            server.SetInfoFile(newerVersion);
             string desktop = Path.Combine(Path.GetTempPath(), "desktop-" + Guid.NewGuid());
             Directory.CreateDirectory(desktop);
             File.WriteAllText(Path.Combine(desktop, "xdg-open"), "#!/bin/sh\necho \"$@\" > " + desktop + "/opened\n");
@@ -114,8 +114,8 @@ namespace CheckForDuplicatesDazRenderosity.Tests
         [Fact]
         public void DownloadZip_SizeDiffersFromInfoFile_SaysCorrupted()
         {
-            server.SetInfoFile(newerVersion, 191);
-            server.Files[TestUpdateServer.UpdatesPath + TestUpdateServer.ZipName] = new byte[190];
+            server.SetInfoFile(newerVersion);
+            server.Files[TestUpdateServer.UpdatesPath + TestUpdateServer.ZipName] = new byte[TestUpdateServer.ZipSize - 1];
 
             ProgramRun.Result result = ProgramRun.Start(onDialog: dialog =>
             {
@@ -124,7 +124,7 @@ namespace CheckForDuplicatesDazRenderosity.Tests
             });
 
             Assert.Equal(new[] { "Error - file appears to be corrupted - please try again.\r\n\r\nIf the problem continues, please contact support..." }, result.Messages);
-            Assert.Equal(190, new FileInfo(Path.Combine(ProgramRun.AppPath, TestUpdateServer.ZipName)).Length);
+            Assert.Equal(TestUpdateServer.ZipSize - 1, new FileInfo(Path.Combine(ProgramRun.AppPath, TestUpdateServer.ZipName)).Length);
         }
     }
 }

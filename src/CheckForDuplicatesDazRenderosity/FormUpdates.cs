@@ -28,7 +28,7 @@ namespace CheckForDuplicatesDazRenderosity
             InitializeComponent();
         }
 
-        private void frmUpdates_Load(object sender, EventArgs e)
+        private void FormUpdates_Load(object sender, EventArgs e)
         {
             if (File.Exists(strAppPath + @"\" + "upd" + @"\" + updateInfoFile))
             {

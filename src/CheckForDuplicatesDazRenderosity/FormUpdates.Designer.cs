@@ -98,7 +98,7 @@ namespace CheckForDuplicatesDazRenderosity
             this.btnAutoInstall.Visible = false;
             this.btnAutoInstall.Click += new System.EventHandler(this.btnAutoInstall_Click);
             // 
-            // frmUpdates
+            // FormUpdates
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
@@ -116,7 +116,7 @@ namespace CheckForDuplicatesDazRenderosity
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Product Manager for DAZ3D - Update Info";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.frmUpdates_Load);
+            this.Load += new System.EventHandler(this.FormUpdates_Load);
             this.ResumeLayout(false);
         }
 

@@ -21,9 +21,9 @@ namespace CheckForDuplicatesDazRenderosity
                 Directory.CreateDirectory(Application.StartupPath + @"\csv");
             }
 
-            if (!Directory.Exists(Application.StartupPath + @"\settings"))
+            if (!Directory.Exists(SettingsFolder))
             {
-                Directory.CreateDirectory(Application.StartupPath + @"\settings");
+                Directory.CreateDirectory(SettingsFolder);
             }
 
             if (!Directory.Exists(Application.StartupPath + @"\upd"))
@@ -31,7 +31,7 @@ namespace CheckForDuplicatesDazRenderosity
                 Directory.CreateDirectory(Application.StartupPath + @"\upd");
             }
 
-            if (!File.Exists(Application.StartupPath + @"\settings" + @"\" + "settings" + @".ini") && !File.Exists(SettingsFile))
+            if (!File.Exists(SettingsFile))
             {
                 CreateSettingsFile();
             }

@@ -45,7 +45,7 @@ namespace CheckForDuplicatesDazRenderosity
                 return;
             }
 
-            string allContent;
+            string line;
             string thisVersion = FormMain.ThisVersion;
 
             //to check updates_test page, click Check For Updates while holding Shift key
@@ -62,9 +62,9 @@ namespace CheckForDuplicatesDazRenderosity
                     File.Delete(f);
                 }
             }
-            catch (Exception eeee)
+            catch (Exception ex)
             {
-                MessageBox.Show(eeee.ToString());
+                MessageBox.Show(ex.ToString());
             }
 
             // RUN UPDATE - DOWNLOAD INFO FILE
@@ -97,12 +97,12 @@ namespace CheckForDuplicatesDazRenderosity
                 StreamReader sr1 = new StreamReader(strAppPath + @"\" + "upd\\" + updateInfoFile);
                 while (sr1.Peek() >= 0)
                 {
-                    allContent = sr1.ReadLine();
-                    if (allContent.Length > 30)
+                    line = sr1.ReadLine();
+                    if (line.Length > 30)
                     {
-                        if (allContent.Substring(0, 21) == "<!-- current version:")
+                        if (line.Substring(0, 21) == "<!-- current version:")
                         {
-                            string[] splitContent = allContent.Split(' ');
+                            string[] splitContent = line.Split(' ');
                             string remoteVersion = (splitContent[3].Trim().Substring(1, splitContent[3].Trim().Length - 1));
                             thisVersion = thisVersion.Substring(1, thisVersion.Length - 1);
                             int versionDif = Convert.ToInt32(remoteVersion) - Convert.ToInt32(thisVersion);
@@ -121,7 +121,7 @@ namespace CheckForDuplicatesDazRenderosity
                             }
                             else
                             {
-                                if (@select == "manual")
+                                if (select == "manual")
                                 {
                                     MessageBox.Show("You're using the latest version...", FormMain.ProgramName);
                                 }

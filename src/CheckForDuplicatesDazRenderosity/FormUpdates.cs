@@ -103,7 +103,7 @@ namespace CheckForDuplicatesDazRenderosity
                         if (line.Substring(0, 21) == "<!-- current version:")
                         {
                             string[] splitContent = line.Split(' ');
-                            string remoteVersion = (splitContent[3].Trim().Substring(1, splitContent[3].Trim().Length - 1));
+                            string remoteVersion = splitContent[3].Trim().Substring(1, splitContent[3].Trim().Length - 1);
                             thisVersion = thisVersion.Substring(1, thisVersion.Length - 1);
                             int versionDif = Convert.ToInt32(remoteVersion) - Convert.ToInt32(thisVersion);
 
@@ -159,7 +159,7 @@ namespace CheckForDuplicatesDazRenderosity
             if (File.Exists(downloadFile) == true)
             {
                 FileInfo fi1 = new FileInfo(downloadFile);
-                if (Convert.ToInt32(fi1.Length) == updateZipSize)
+                if (fi1.Length == updateZipSize)
                 {
                     MessageBox.Show("File successfully downloaded to current program folder.\r\n\r\nClick OK to close program and open program folder.", FormMain.ProgramName);
                 }
@@ -171,9 +171,7 @@ namespace CheckForDuplicatesDazRenderosity
 
                 if (Directory.Exists(strAppPath))
                 {
-                    var ofd1 = new Process();
-                    ofd1.StartInfo = DesktopStartInfo(strAppPath);
-                    ofd1.Start();
+                    Process.Start(DesktopStartInfo(strAppPath));
                 }
             }
             else
@@ -203,7 +201,7 @@ namespace CheckForDuplicatesDazRenderosity
             if (File.Exists(downloadFile) == true)
             {
                 FileInfo fi1 = new FileInfo(downloadFile);
-                if (Convert.ToInt32(fi1.Length) == updateExeSize)
+                if (fi1.Length == updateExeSize)
                 {
                     Process.Start(strAppPath + @"\" + @"rs.exe", fileNameUpdateExe + " ProductBrowserDAZ.exe...");
                 }
